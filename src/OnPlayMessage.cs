@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class OnPlayMessage : MonoBehaviour {
+	void Start () {
+	}
+	void Update () {
+	}
+}

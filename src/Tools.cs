@@ -1,0 +1,47 @@
+using UnityEngine;
+public class Tools : MonoBehaviour {
+	/// <summary>
+	/// Unity layer numbers from 8 up, so guaiwu is 11, caihong 12 and pengzhuang 15. These match
+	/// the 1 &lt;&lt; 12 and 1 &lt;&lt; 15 masks.
+	/// </summary>
+	public enum LayerName {
+		ui = 8,
+		playerZiDan,
+		kuai,
+		guaiwu,
+		caihong,
+		pengPengzhuang,
+		player,
+		pengzhuang,
+	}
+	public static Vector3 Fan = new Vector3(-1,1,1);
+	void Start () {
+	}
+	void Update () {
+	}
+	#region
+	public static void setActiveNgui(GameObject[] o,bool v) {
+		foreach(GameObject g in o) {
+			if(g != null) {
+				NGUITools.SetActive(g,v);
+			}
+		}
+	}
+	/// <summary>
+	/// Gives minutes:seconds:hundredths, with only the seconds padded. For example, 75.5 gives
+	/// "1:15:50".
+	/// </summary>
+	public static string getTimeString(float t) {
+		float leave = t % 60;
+		float mLeave = Mathf.Floor(leave);
+		return (Mathf.Floor(t / 60f) + ":" + (mLeave < 10 ? ("0" +mLeave +"" ): mLeave+"") + ":" +  Mathf.Floor((leave - mLeave) * 100));
+	}
+	public static void setActive(GameObject[] o,bool v) {
+		foreach(GameObject g in o) {
+			if(g != null) {
+				g.SetActive(v);
+			}
+		}
+	}
+	#endregion
+}
