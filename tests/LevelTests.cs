@@ -1,6 +1,8 @@
 using UnityEngine;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>
 /// The level's flow: timer, pause, end screen, replay, loading, menu, level select and tutorial book.
 /// </summary>

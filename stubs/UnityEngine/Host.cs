@@ -116,11 +116,12 @@ namespace UnityEngine {
 		}
 
 		static void DestroyTree(GameObject go) {
+			Transform t = go.transform;
 			go.destroyed = true;
 			go.Refresh();
+			foreach(Transform child in t.children.ToArray()) DestroyTree(child.gameObject);
 			foreach(Component c in go.components.ToArray()) DestroyComponent(c);
-			foreach(Transform child in go.transform.children.ToArray()) DestroyTree(child.gameObject);
-			if(go.transform.parent != null && !go.transform.parent.destroyed) go.transform.SetParentRaw(null);
+			if(t.parent != null && !t.parent.destroyed) t.SetParentRaw(null);
 			objects.Remove(go);
 		}
 

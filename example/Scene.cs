@@ -1,10 +1,7 @@
 using UnityEngine;
-using Xunit;
-
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The host's part that every test shares: a clean engine, objects built inactive and then woken, frames
+/// The host's part that the example and every test share: a clean engine, objects built inactive and then woken, frames
 /// stepped and clicks sent.
 /// </summary>
 public static class Scene {
@@ -45,7 +42,7 @@ public static class Scene {
 		button.SendMessage("OnClick");
 	}
 
-	public static void Frames(float seconds, float step = 0.1f) {
+	public static void Frames(float seconds, float step = 0.125f) {
 		for(float t = 0; t < seconds - 1e-4f; t += step) Host.Frame(step);
 	}
 }
