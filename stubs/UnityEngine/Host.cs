@@ -37,6 +37,8 @@ namespace UnityEngine {
 			Time.time = 0;
 			Time.timeScale = 1;
 			Application.pendingLevel = null;
+			Application.loadedLevel = -1;
+			Application.loadedLevelName = null;
 		}
 
 		/// <summary>

@@ -136,6 +136,12 @@ namespace UnityEngine {
 		internal Component AddComponent(Type type) {
 			Component c = (Component)Activator.CreateInstance(type,true);
 			c.owner = this;
+			// As the engine's serializer does, public arrays and strings are never null.
+			foreach(FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public)) {
+				if(f.GetValue(c) != null) continue;
+				if(f.FieldType.IsArray) f.SetValue(c,Array.CreateInstance(f.FieldType.GetElementType(),0));
+				else if(f.FieldType == typeof(string)) f.SetValue(c,"");
+			}
 			components.Add(c);
 			Behaviour b = c as Behaviour;
 			if(b != null) b.Refresh();
