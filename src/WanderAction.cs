@@ -19,6 +19,7 @@ public class WanderAction : MonoBehaviour {
 		InvokeRepeating("timeFunction",time,time);
 	}
 	void Awake(){
+		anim=GetComponent<Animator>();
 		startPoint=transform.position;
 		Transform end=transform.Find("endPoint") as Transform;
 		// Keeps the start height so the patrol stays level; the marker child is destroyed after
