@@ -104,9 +104,8 @@ namespace UnityEngine {
 			while(pendingDestroy.Count > 0) {
 				Object o = pendingDestroy[0];
 				pendingDestroy.RemoveAt(0);
-				if(o.destroyed) continue;
-				GameObject go = o as GameObject;
-				if(go != null) DestroyTree(go);
+			if(o.destroyed) continue;
+				if(o is GameObject go) DestroyTree(go);
 				else DestroyComponent((Component)o);
 			}
 			if(Application.pendingLevel != null) {
@@ -129,8 +128,7 @@ namespace UnityEngine {
 
 		static void DestroyComponent(Component c) {
 			c.destroyed = true;
-			Behaviour b = c as Behaviour;
-			if(b != null) {
+			if(c is Behaviour b) {
 				b.Refresh();
 				if(b.awoken) CallLifecycle(b,"OnDestroy");
 			}

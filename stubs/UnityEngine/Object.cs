@@ -35,10 +35,8 @@ namespace UnityEngine {
 			Dictionary<Object,Object> map = new Dictionary<Object,Object>();
 			GameObject copy = CopyTree(source,null,map);
 			foreach(KeyValuePair<Object,Object> pair in map) {
-				Component from = pair.Key as Component;
-				if(from == null || from is Transform) continue;
-				Behaviour behaviour = from as Behaviour;
-				if(behaviour != null) ((Behaviour)pair.Value).enabledSelf = behaviour.enabledSelf;
+				if(!(pair.Key is Component from) || from is Transform) continue;
+				if(from is Behaviour behaviour) ((Behaviour)pair.Value).enabledSelf = behaviour.enabledSelf;
 				for(Type t = from.GetType(); t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour); t = t.BaseType) {
 					foreach(FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly)) {
 						f.SetValue(pair.Value,Remap(f.GetValue(from),map));
@@ -79,10 +77,8 @@ namespace UnityEngine {
 		}
 
 		static object Remap(object value, Dictionary<Object,Object> map) {
-			Object o = value as Object;
-			if((object)o != null) return map.ContainsKey(o) ? map[o] : o;
-			Array array = value as Array;
-			if(array == null) return value;
+			if(value is Object o) return map.ContainsKey(o) ? map[o] : o;
+			if(!(value is Array array)) return value;
 			Array copy = (Array)array.Clone();
 			for(int i = 0; i < copy.Length; i++) {
 				copy.SetValue(Remap(copy.GetValue(i),map),i);
@@ -122,8 +118,7 @@ namespace UnityEngine {
 		/// </summary>
 		internal void Refresh() {
 			foreach(Component c in components.ToArray()) {
-				Behaviour b = c as Behaviour;
-				if(b != null) b.Refresh();
+				if(c is Behaviour b) b.Refresh();
 			}
 			foreach(Transform child in transform.children.ToArray()) {
 				child.gameObject.Refresh();
@@ -143,8 +138,7 @@ namespace UnityEngine {
 				else if(f.FieldType == typeof(string)) f.SetValue(c,"");
 			}
 			components.Add(c);
-			Behaviour b = c as Behaviour;
-			if(b != null) b.Refresh();
+			if(c is Behaviour b) b.Refresh();
 			return c;
 		}
 		public T GetComponent<T>() where T : Component {
@@ -193,8 +187,7 @@ namespace UnityEngine {
 			if(!activeInHierarchy) return;
 			bool received = false;
 			foreach(Component c in components.ToArray()) {
-				MonoBehaviour mb = c as MonoBehaviour;
-				if(mb == null || mb.destroyed) continue;
+				if(!(c is MonoBehaviour mb) || mb.destroyed) continue;
 				MethodInfo none = Host.FindMethod(mb.GetType(),methodName,0);
 				MethodInfo one = Host.FindMethod(mb.GetType(),methodName,1);
 				if(one != null && value != null && !one.GetParameters()[0].ParameterType.IsInstanceOfType(value)) one = null;
