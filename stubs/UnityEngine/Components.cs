@@ -26,7 +26,7 @@ namespace UnityEngine {
 
 	public struct AnimatorStateInfo {
 		readonly string state;
-		public AnimatorStateInfo(string state) { this.state = state; }
+		internal AnimatorStateInfo(string state) { this.state = state; }
 		public bool IsName(string name) { return state == name; }
 		public bool IsTag(string tag) { return state == tag; }
 	}

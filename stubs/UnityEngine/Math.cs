@@ -3,8 +3,8 @@ using System;
 
 namespace UnityEngine {
 	public static class Mathf {
-		public const float Deg2Rad = (float)(Math.PI / 180);
-		public const float Rad2Deg = (float)(180 / Math.PI);
+		internal const float Deg2Rad = (float)(Math.PI / 180);
+		internal const float Rad2Deg = (float)(180 / Math.PI);
 		public static float Abs(float f) { return Math.Abs(f); }
 		/// <summary>
 		/// 1 for 0 and above, else -1.
@@ -16,7 +16,7 @@ namespace UnityEngine {
 		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 		public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
 		public static float Clamp01(float value) { return Clamp(value,0,1); }
-		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
+		internal static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 	}
 
 	public struct Vector2 {
@@ -24,7 +24,7 @@ namespace UnityEngine {
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static Vector2 zero { get { return new Vector2(0,0); } }
 		public static Vector2 right { get { return new Vector2(1,0); } }
-		public float magnitude { get { return Mathf.Sqrt(x * x + y * y); } }
+		internal float magnitude { get { return Mathf.Sqrt(x * x + y * y); } }
 		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x,a.y + b.y); }
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x,a.y - b.y); }
 		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d,a.y * d); }
@@ -47,10 +47,10 @@ namespace UnityEngine {
 		public Vector3(float x, float y) : this(x,y,0) {
 		}
 		public static Vector3 zero { get { return new Vector3(0,0,0); } }
-		public static Vector3 one { get { return new Vector3(1,1,1); } }
-		public static Vector3 up { get { return new Vector3(0,1,0); } }
+		internal static Vector3 one { get { return new Vector3(1,1,1); } }
+		internal static Vector3 up { get { return new Vector3(0,1,0); } }
 		public float magnitude { get { return Mathf.Sqrt(Dot(this,this)); } }
-		public Vector3 normalized { get { float m = magnitude; return m == 0 ? zero : this / m; } }
+		internal Vector3 normalized { get { float m = magnitude; return m == 0 ? zero : this / m; } }
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x,a.y + b.y,a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x,a.y - b.y,a.z - b.z); }
 		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x,-a.y,-a.z); }
@@ -62,9 +62,9 @@ namespace UnityEngine {
 		/// </summary>
 		public static bool operator ==(Vector3 a, Vector3 b) { return Dot(a - b,a - b) < 1e-10f; }
 		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
-		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
+		internal static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y,a.z * b.x - a.x * b.z,a.x * b.y - a.y * b.x); }
-		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x,a.y * b.y,a.z * b.z); }
+		internal static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x,a.y * b.y,a.z * b.z); }
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { return a + (b - a) * Mathf.Clamp01(t); }
 
@@ -106,7 +106,7 @@ namespace UnityEngine {
 			Vector3 t = 2f * Vector3.Cross(u,v);
 			return v + q.w * t + Vector3.Cross(u,t);
 		}
-		public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x,-q.y,-q.z,q.w); }
+		internal static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x,-q.y,-q.z,q.w); }
 
 		static Quaternion AngleAxis(float degrees, float ax, float ay, float az) {
 			float h = degrees * Mathf.Deg2Rad / 2;
@@ -187,7 +187,7 @@ namespace UnityEngine {
 	public struct Color {
 		public float r, g, b, a;
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public Color(float r, float g, float b) : this(r,g,b,1) {
+		internal Color(float r, float g, float b) : this(r,g,b,1) {
 		}
 		public static Color white { get { return new Color(1,1,1); } }
 		public static Color red { get { return new Color(1,0,0); } }

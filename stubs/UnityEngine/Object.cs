@@ -1,6 +1,5 @@
 // Stand-in of Unity's engine: objects, components, their lifecycle and messages (see shared/standin.md).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -89,11 +88,8 @@ namespace UnityEngine {
 
 	public sealed class GameObject : Object {
 		internal readonly List<Component> components = new List<Component>();
-		internal bool activeSelfValue = true;
 		public int layer;
 
-		public GameObject() : this("New Game Object") {
-		}
 		public GameObject(string name) {
 			this.name = name;
 			AddComponent(typeof(Transform));
@@ -101,15 +97,14 @@ namespace UnityEngine {
 		}
 
 		public Transform transform { get { return (Transform)components[0]; } }
-		public GameObject gameObject { get { return this; } }
-		public bool activeSelf { get { return activeSelfValue; } internal set { activeSelfValue = value; } }
+		public bool activeSelf { get; internal set; } = true;
 		public bool activeInHierarchy {
-			get { return activeSelfValue && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+			get { return activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
 		public void SetActive(bool value) {
-			if(activeSelfValue == value) return;
-			activeSelfValue = value;
+			if(activeSelf == value) return;
+			activeSelf = value;
 			Refresh();
 		}
 

@@ -55,7 +55,7 @@ namespace UnityEngine {
 		}
 		public Transform FindChild(string name) { return Find(name); }
 
-		public Vector3 TransformPoint(Vector3 point) {
+		internal Vector3 TransformPoint(Vector3 point) {
 			return position + rotation * Vector3.Scale(lossyScale,point);
 		}
 		public Vector3 InverseTransformPoint(Vector3 point) {
