@@ -90,10 +90,6 @@ namespace UnityEngine {
 				if(next == null) return;
 				if(next.rate > 0) next.due += next.rate;
 				else invokes.Remove(next);
-				if(next.target.destroyed) {
-					invokes.Remove(next);
-					continue;
-				}
 				MethodInfo m = FindMethod(next.target.GetType(),next.method,0);
 				if(m != null) Call(m,next.target,null);
 			}
