@@ -89,7 +89,10 @@ public class LevelTests {
 		Frames(0.5f);
 		if(how == "die") Add<DieNextScene>(level.root,how).SendMessage("die");
 		else if(how == "trigger") Add<LoadScene>(level.root,how).SendMessage("OnTriggerEnter2D",PlayerControl.current.collider2D);
-		else level.main.SendMessage(how,level.root);
+		else {
+			level.main.SendMessage(how == "menu" ? "stop" : "end",level.root);
+			Click(how == "menu" ? level.menu : how == "nextScene" ? level.nextScene : level.playAgainGk);
+		}
 		Frames(2.875f);
 		True(level.loading.activeSelf && level.hud == null);
 		Equal(-1,Application.loadedLevel);
