@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The host's part that the example and every test share: a clean engine, objects built inactive and then woken, frames
-/// stepped and clicks sent.
+/// The host's part that the example and every test share: a clean engine, objects built inactive
+/// and then woken, frames stepped and clicks sent.
 /// </summary>
 public static class Scene {
 	public static void Reset() {
