@@ -69,7 +69,7 @@ public class Level {
 		p.AddComponent<CircleCollider2D>().radius = 0.1f;
 		Scene.Add<Animator>(p,"paopao");
 		Scene.Add<Animator>(p,"buff");
-		Scene.Go("penSe",p);
+		Scene.Go("penSe",p).SetActive(false);
 		player.sounds = new AudioClip[] { new AudioClip("jump"),new AudioClip("fall"),new AudioClip("shoot"),new AudioClip("hit"),new AudioClip("attack") };
 		player.danyao = Scene.Go("danyao",game);
 		player.danyao.transform.localPosition = new Vector3(0.2f,0.9f,0);

@@ -29,7 +29,10 @@ namespace UnityEngine {
 		/// Drops the scene, its invokes and the engine's clock, for a clean start.
 		/// </summary>
 		public static void Reset() {
-			foreach(GameObject go in objects) go.destroyed = true;
+			foreach(GameObject go in objects) {
+				go.destroyed = true;
+				foreach(Component c in go.components) c.destroyed = true;
+			}
 			objects.Clear();
 			pendingDestroy.Clear();
 			invokes.Clear();
