@@ -103,7 +103,7 @@ namespace UnityEngine {
 			while(pendingDestroy.Count > 0) {
 				Object o = pendingDestroy[0];
 				pendingDestroy.RemoveAt(0);
-			if(o.destroyed) continue;
+				if(o.destroyed) continue;
 				if(o is GameObject go) DestroyTree(go);
 				else DestroyComponent((Component)o);
 			}
