@@ -22,7 +22,7 @@ public class FloatIsland : MonoBehaviour {
 	}
 	void Flip(){
 		targetPoint=isFirst?startPoint:endPoint;
-		isFirst=false;
+		isFirst=!isFirst;
 	}
 
 	void Update () {
@@ -33,7 +33,7 @@ public class FloatIsland : MonoBehaviour {
 			Flip();
 		var n=Time.deltaTime*speed;
 		if(Mathf.Abs(rigidbody2D.velocity.x)<speed)//如果快慢跟不上speed,那么就加力行走
-			rigidbody2D.AddForce(Mathf.Sign(rigidbody2D.velocity.x)*Vector2.right*force);//力量
+			rigidbody2D.AddForce(Mathf.Sign(targetPoint.x-transform.position.x)*Vector2.right*force);//力量
 		
 	}
 }

@@ -161,6 +161,8 @@ public class Main : MonoBehaviour {
 	{
 		delClone();
 		if(startResetTime)floatTime=0;
+		// Each play starts the bosses' shared life afresh.
+		MonsterBoss.life=-1;
 		// Cloned from the inactive template, so the clone stays inactive until it is wired up.
 		gameClone  = GameObject.Instantiate(game,Vector3.zero,Quaternion.identity) as GameObject;
 		// The clone must have a child named player.

@@ -5,8 +5,8 @@ using UnityEngine;
 /// </summary>
 public class MonsterBoss : MonoBehaviour {
 	/// <summary>
-	/// Static and shared by every MonsterBoss. -1 means unset, and the first Awake seeds it from
-	/// initLife.
+	/// Static and shared by every MonsterBoss. -1 means unset, as each play of the level leaves it,
+	/// and the first Awake seeds it from initLife.
 	/// </summary>
 	public static int life = -1;
 	public GameObject destroyTarget;

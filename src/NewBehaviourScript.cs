@@ -4,6 +4,7 @@ public class NewBehaviourScript : MonoBehaviour {
 
 	// Use this for initialization
 	public GameObject target;
+	int inside;
 	void Start () {
 		
 	}
@@ -23,11 +24,13 @@ public class NewBehaviourScript : MonoBehaviour {
 	/// The target collider is on only while something is inside this trigger.
 	/// </summary>
 	void OnTriggerEnter2D(Collider2D collision) {
+		inside++;
 		target.collider2D.enabled=true;
 		
 	}
 	void OnTriggerExit2D(Collider2D collision) {
-		target.collider2D.enabled=false;
+		inside--;
+		target.collider2D.enabled=inside>0;
 	
 	}
 }

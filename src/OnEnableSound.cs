@@ -47,9 +47,10 @@ public class OnEnableSound : MonoBehaviour {
 			all.Remove(ado);
 			if(ado != null) {
 				ado.Stop();
-				// After Destroy, ado compares equal to null, so the next enable builds a fresh
-				// source.
+				// Destroy waits for the frame's end, so ado is cleared here and the next enable
+				// builds a fresh source.
 				Destroy(ado);
+				ado = null;
 			}
 		}
 	}

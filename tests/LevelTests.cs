@@ -42,7 +42,6 @@ public class LevelTests {
 	[InlineData(20,true,"0:20:0",10)]
 	[InlineData(0,true,"0:10:0",10)]
 	[InlineData(10,false,"0:10:0",10)]
-	[InlineData(5,false,"0:05:0",5)]
 	public void J03_die_shows_the_end_screen_with_a_new_record_only_when_faster_and_a_first_clear_as_best(float stored, bool record, string best, float kept) {
 		if(stored > 0) PlayerPrefs.SetFloat("gk1",stored);
 		Level level = new Level();

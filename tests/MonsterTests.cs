@@ -71,6 +71,9 @@ public class MonsterTests {
 		Enemy<MonsterBoss>(next,"third").initLife = 3;
 		next.SetActive(true);
 		Equal(3,MonsterBoss.life);
+		Enemy<MonsterBoss>(level.game,"boss");
+		level.main.playAgain(null);
+		Equal(6,MonsterBoss.life);
 	}
 
 	[Fact]

@@ -69,7 +69,7 @@ public class PlatformTests {
 	}
 
 	[Fact]
-	public void J17_FloatIsland_keeps_its_speed_along_its_motion_and_pursuers_follow_the_player() {
+	public void J17_FloatIsland_heads_for_each_point_in_turn_and_pursuers_follow_the_player() {
 		new Level();
 		FloatIsland island = Patrol<FloatIsland>(3);
 		Pursue pursue = Add<Pursue>(stage,"pursue");
@@ -79,8 +79,8 @@ public class PlatformTests {
 		pursueX.transform.position = new Vector3(-3,2,0);
 		stage.SetActive(true);
 		Frames(0.5f);
-		True(island.rigidbody2D.velocity.x >= island.speed);
-		island.rigidbody2D.velocity = new Vector2(-0.5f,0);
+		island.transform.position = new Vector3(2.9f,0,0);
+		island.rigidbody2D.velocity = new Vector2(0.5f,0);
 		Frames(0.125f);
 		True(island.rigidbody2D.velocity.x <= -island.speed);
 		InRange(pursue.transform.position.x,0.01f,2.9f);
