@@ -40,8 +40,8 @@ public class BossTwo : MonoBehaviour {
 				o.transform.parent=target.transform.parent;
 				// When mirrored, the copy is placed on the opposite side from its template's local
 				// offset, its rotation negated and sprite flipped.
-				var dirction=Mathf.Sign(transform.localScale.x);
-				if(dirction==1 ){
+				var direction=Mathf.Sign(transform.localScale.x);
+				if(direction==1 ){
 					o.transform.position =tar.transform.position;
 				}else{
 					o.transform.position=new Vector3(transform.position.x-tar.transform.localPosition.x,tar.transform.position.y,0);
@@ -50,7 +50,7 @@ public class BossTwo : MonoBehaviour {
 				}
 				// Overwrites the position set above, measuring from target instead of this object
 				// when mirrored.
-				o.transform.position= dirction==1?tar.transform.position:new Vector3(target.transform.position.x-tar.transform.localPosition.x,tar.transform.position.y,0);
+				o.transform.position= direction==1?tar.transform.position:new Vector3(target.transform.position.x-tar.transform.localPosition.x,tar.transform.position.y,0);
 				o.SetActive(true);
 				child[i]=o;
 			}

@@ -27,10 +27,10 @@ public class FunctionLaunch : MonoBehaviour {
 		
 		
 		bullet.transform.parent =transform.parent;
-		float ss=Mathf.Sign(transform.localScale.x);
+		float direction=Mathf.Sign(transform.localScale.x);
 		// Facing right, the clone takes the template's position; facing left, its x offset is
 		// mirrored about this object and its angle and scale are flipped.
-		if(ss==1){
+		if(direction==1){
 			bullet.transform.position=target.transform.position;
 		}else{
 			bullet.transform.position=new Vector3(transform.position.x-target.transform.localPosition.x,target.transform.position.y,0);

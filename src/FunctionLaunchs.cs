@@ -25,15 +25,15 @@ public class FunctionLaunchs : MonoBehaviour {
 		
 		
 		bullet.transform.parent =transform.parent;
-		float ss=Mathf.Sign(transform.localScale.x);
+		float direction=Mathf.Sign(transform.localScale.x);
 
 		
 		
 		// Mirrors the template's x offset when facing left: with this object at x 10 and local x
 		// 2, the clone spawns at x 8.
-		bullet.transform.position=ss==1?target.transform.position:new Vector3(transform.position.x-target.transform.localPosition.x,target.transform.position.y,0);
+		bullet.transform.position=direction==1?target.transform.position:new Vector3(transform.position.x-target.transform.localPosition.x,target.transform.position.y,0);
 		
-		if(ss!=1)
+		if(direction!=1)
 		{
 			bullet.transform.eulerAngles =new Vector3(0,0,bullet.transform.eulerAngles.z*-1f);
 			

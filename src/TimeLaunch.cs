@@ -25,17 +25,17 @@ public class TimeLaunch : MonoBehaviour {
 		GameObject g = Instantiate(target) as GameObject;
 		
 		g.transform.parent = transform.parent;
-		float tsing = Mathf.Sign(transform.localScale.x);
+		float direction = Mathf.Sign(transform.localScale.x);
 		// A mirrored spawner reflects the template's local x about itself and flips the clone's
 		// rotation and scale.
-		if(tsing == 1) {
+		if(direction == 1) {
 			g.transform.position = target.transform.position;
 		}else {
 			g.transform.position = new Vector3(transform.position.x - target.transform.localPosition.x,target.transform.position.y,0);
 			g.transform.eulerAngles = new Vector3(0,0,g.transform.eulerAngles.z * -1);
 			g.transform.localScale = new Vector3(-1,1,1);
 		}
-		g.transform.position = tsing == 1 ?  target.transform.position :new Vector3(transform.position.x - target.transform.localPosition.x,target.transform.position.y,0);
+		g.transform.position = direction == 1 ?  target.transform.position :new Vector3(transform.position.x - target.transform.localPosition.x,target.transform.position.y,0);
 		g.SetActive(true);
 	}
 }
