@@ -24,7 +24,7 @@ public class Wander : MonoBehaviour {
 	void Awake(){
 		target=target==null?gameObject:target;
 		// Requires a child named "endPoint"; without one, end is null and Awake throws.
-		Transform end=transform.Find("endPoint") as Transform;
+		Transform end=transform.Find("endPoint");
 		endPoint= end.position;
 		Transform startAction=transform.Find("startPoint");
 		if(startAction!=null){

@@ -21,7 +21,7 @@ public class WanderAction : MonoBehaviour {
 	void Awake(){
 		anim=GetComponent<Animator>();
 		startPoint=transform.position;
-		Transform end=transform.Find("endPoint") as Transform;
+		Transform end=transform.Find("endPoint");
 		// Keeps the start height so the patrol stays level; the marker child is destroyed after
 		// its position is read.
 		endPoint= new Vector3(end.position.x,transform.position.y,0);Destroy(end.gameObject);
