@@ -31,7 +31,6 @@ public class FloatIsland : MonoBehaviour {
 	void FixedUpdate () {
 		if(Vector2.Distance(transform.position,targetPoint)<0.2f)
 			Flip();
-		var n=Time.deltaTime*speed;
 		if(Mathf.Abs(rigidbody2D.velocity.x)<speed)//如果快慢跟不上speed,那么就加力行走
 			rigidbody2D.AddForce(Mathf.Sign(targetPoint.x-transform.position.x)*Vector2.right*force);//力量
 		

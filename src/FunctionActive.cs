@@ -35,7 +35,6 @@ public class FunctionActive : MonoBehaviour {
 	void setActive(int i)
 	{
 		
-		GameObject bullet=targets[i];
-		bullet.SetActive(true);
+		targets[i].SetActive(true);
 	}
 }

@@ -27,8 +27,7 @@ public class OpenGame : MonoBehaviour {
 			noObject = transform.FindChild("Texture").gameObject;
 			// A level unlocks once the previous level has a saved best time. 0, the PlayerPrefs
 			// default, means locked.
-			int index = sceneIndex - 1;
-			float total = PlayerPrefs.GetFloat("gk" + (index));
+			float total = PlayerPrefs.GetFloat("gk" + (sceneIndex - 1));
 			if(total == 0) {
 				gameObject.collider.enabled = false;
 				NGUITools.SetActive(noObject,true);

@@ -160,10 +160,9 @@ public class PlayerControl : MonoBehaviour {
 			// Probes 0.3 ahead at height +0.2 on layer 12. A hit object gets OnTriggerEnter2D as
 			// if it were touched.
 			RaycastHit2D hit = Physics2D.Linecast(new Vector2(transform.position.x ,transform.position.y+0.2f),end,1 << 12);
-			float gg = hit.point.x - transform.position.x;
 			
-			// With no hit, hit.point is zero, so the collider null check decides, not gg.
-			if(hit.collider != null && Mathf.Abs(gg) < 0.5f) {
+			// With no hit, hit.point is zero, so the collider null check decides, not the distance.
+			if(hit.collider != null && Mathf.Abs(hit.point.x - transform.position.x) < 0.5f) {
 				hit.collider.SendMessage("OnTriggerEnter2D",collider2D,SendMessageOptions.DontRequireReceiver);
 				anim.SetInteger("zidan",1);
 				
