@@ -32,11 +32,11 @@ public class MenuInit : MonoBehaviour {
 	#region
 	void goTutorials(GameObject o) {
 		int init = PlayerPrefs.GetInt("init");
-		// PlayerPrefs returns 0 for a missing key, so the first press ever loads level 19 and
+		// PlayerPrefs returns 0 for a missing key, so the first press ever loads the tutorial and
 		// marks it done.
 		if(init == 0) {
 			PlayerPrefs.SetInt("init",1);
-			Loading.current.load(19);
+			Loading.current.load(Loading.IdTutorials);
 		}else {
 			NGUITools.SetActive(select,true);
 			logo.SetActive(false);
@@ -44,7 +44,7 @@ public class MenuInit : MonoBehaviour {
 		}
 	}
 	void backLogo(GameObject o) {
-		Loading.current.load(19);
+		Loading.current.load(Loading.IdTutorials);
 	}
 	#endregion
 }

@@ -108,7 +108,7 @@ public class PlayerControl : MonoBehaviour {
 		Vector2 end = new Vector2(transform.position.x,-2.5f);
 		// Ground probe down to y -2.5 on layer 15 only. No hit counts as airborne, with high set
 		// to 1.
-		RaycastHit2D hit = Physics2D.Linecast(transform.position,end,1 << 15);
+		RaycastHit2D hit = Physics2D.Linecast(transform.position,end,1 << (int)Tools.LayerName.pengzhuang);
 		if(hit.collider == null) {
 			high = 1;
 		Debug.DrawLine(transform.position,new Vector3(transform.position.x,-1),Color.white);
@@ -159,7 +159,7 @@ public class PlayerControl : MonoBehaviour {
 			Vector2 end = new Vector2(transform.position.x + (facingRight ? 0.3f : -0.3f),transform.position.y+0.2f);
 			// Probes 0.3 ahead at height +0.2 on layer 12. A hit object gets OnTriggerEnter2D as
 			// if it were touched.
-			RaycastHit2D hit = Physics2D.Linecast(new Vector2(transform.position.x ,transform.position.y+0.2f),end,1 << 12);
+			RaycastHit2D hit = Physics2D.Linecast(new Vector2(transform.position.x ,transform.position.y+0.2f),end,1 << (int)Tools.LayerName.caihong);
 			
 			// With no hit, hit.point is zero, so the collider null check decides, not the distance.
 			if(hit.collider != null && Mathf.Abs(hit.point.x - transform.position.x) < 0.5f) {

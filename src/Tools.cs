@@ -1,8 +1,7 @@
 using UnityEngine;
 public class Tools : MonoBehaviour {
 	/// <summary>
-	/// Unity layer numbers from 8 up, so guaiwu is 11, caihong 12 and pengzhuang 15. These match
-	/// the 1 &lt;&lt; 12 and 1 &lt;&lt; 15 masks.
+	/// Unity layer numbers from 8 up, so guaiwu is 11, caihong 12 and pengzhuang 15.
 	/// </summary>
 	public enum LayerName {
 		ui = 8,
