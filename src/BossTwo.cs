@@ -46,7 +46,7 @@ public class BossTwo : MonoBehaviour {
 				}else{
 					o.transform.position=new Vector3(transform.position.x-tar.transform.localPosition.x,tar.transform.position.y,0);
 					o.transform.eulerAngles= new Vector3(0,0, o.transform.eulerAngles.z*-1);
-					o.transform.localScale=new Vector3(-1,1,1);
+					o.transform.localScale=Tools.Fan;
 				}
 				// Overwrites the position set above, measuring from target instead of this object
 				// when mirrored.

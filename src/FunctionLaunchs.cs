@@ -37,7 +37,7 @@ public class FunctionLaunchs : MonoBehaviour {
 		{
 			bullet.transform.eulerAngles =new Vector3(0,0,bullet.transform.eulerAngles.z*-1f);
 			
-			bullet.transform.localScale=new Vector3(-1,1,1);
+			bullet.transform.localScale=Tools.Fan;
 		}
 		
 

@@ -181,7 +181,7 @@ public class PlayerControl : MonoBehaviour {
 				// and scale. Facing left uses danyao's position as is.
 				zd.transform.position = new Vector3(transform.position.x - danyao.transform.localPosition.x,danyao.transform.position.y,0);
 				zd.transform.eulerAngles = new Vector3(0,0,zd.transform.eulerAngles.z * -1);
-				zd.transform.localScale = new Vector3(-1,1,1);
+				zd.transform.localScale = Tools.Fan;
 				
 			}else {
 				zd.transform.position = danyao.transform.position;

@@ -33,7 +33,7 @@ public class TimeLaunch : MonoBehaviour {
 		}else {
 			g.transform.position = new Vector3(transform.position.x - target.transform.localPosition.x,target.transform.position.y,0);
 			g.transform.eulerAngles = new Vector3(0,0,g.transform.eulerAngles.z * -1);
-			g.transform.localScale = new Vector3(-1,1,1);
+			g.transform.localScale = Tools.Fan;
 		}
 		g.transform.position = direction == 1 ?  target.transform.position :new Vector3(transform.position.x - target.transform.localPosition.x,target.transform.position.y,0);
 		g.SetActive(true);
