@@ -12,8 +12,8 @@ public class Wander : MonoBehaviour {
 	Vector3 startPoint;
 	Vector3 endPoint;
 	Vector3 nextPoint;
-	Vector3 lerp;
-	List<GameObject> chrens;
+	Vector3 offset;
+	List<GameObject> riders;
 	public bool ffff;
 	void Start () {
 		// Faces the target toward nextPoint before the first move; scale x is 1 when the point
@@ -26,16 +26,16 @@ public class Wander : MonoBehaviour {
 		// Requires a child named "endPoint"; without one, end is null and Awake throws.
 		Transform end=transform.Find("endPoint");
 		endPoint= end.position;
-		Transform startAction=transform.Find("startPoint");
-		if(startAction!=null){
+		Transform start=transform.Find("startPoint");
+		if(start!=null){
 			Debug.Log(1);
-			startPoint=nextPoint=startAction.position;
+			startPoint=nextPoint=start.position;
 		}else{
 			startPoint= transform.position;
 			nextPoint=endPoint;
 		}
 		if(isBridge  ){
-			chrens=new List<GameObject>();	
+			riders=new List<GameObject>();	
 		}
 	}
 	
@@ -46,8 +46,8 @@ public class Wander : MonoBehaviour {
 	void Update () {
 		if(!isRun||speed==0)return;
 		var distance= Vector3.Distance(target.transform.position,nextPoint);
-		var nn=Time.deltaTime*speed;
-			if(nn>=distance){
+		var step=Time.deltaTime*speed;
+			if(step>=distance){
 				// Reaching a point only swaps the goal; the target is not snapped there, so it may
 				// stop up to one step short.
 				nextPoint=nextPoint==startPoint?endPoint:startPoint;
@@ -61,30 +61,30 @@ public class Wander : MonoBehaviour {
 				}
 			return;
 		}
-		lerp=target.transform.position;
-		// Lerp by nn/distance moves exactly nn units toward nextPoint, so speed is in units per
+		offset=target.transform.position;
+		// Lerp by step/distance moves exactly step units toward nextPoint, so speed is in units per
 		// second.
-		target.transform.position=Vector3.Lerp(target.transform.position,nextPoint,nn/distance);
-		// lerp now holds this frame's displacement, applied below to each rider.
-		lerp=target.transform.position-lerp;
+		target.transform.position=Vector3.Lerp(target.transform.position,nextPoint,step/distance);
+		// offset now holds this frame's displacement, applied below to each rider.
+		offset=target.transform.position-offset;
 		if(!isBridge) return;
-		foreach(GameObject go in chrens){
-			go.transform.position+=lerp;
+		foreach(GameObject go in riders){
+			go.transform.position+=offset;
 		}
 	}
 	void OnCollisionEnter2D(Collision2D collision){
 		if(!isBridge) return;
-		chrens.Add(collision.gameObject);
+		riders.Add(collision.gameObject);
 	}
 	
 	void OnCollisionExit2D(Collision2D collision){
 		if(!isBridge) return;
-		chrens.Remove(collision.gameObject);
+		riders.Remove(collision.gameObject);
 		
 	}
 	void addColloson(GameObject tar){
 		if(!isBridge) return;
-		chrens.Add(tar);
+		riders.Add(tar);
 	}
 	
 	

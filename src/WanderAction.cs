@@ -13,7 +13,7 @@ public class WanderAction : MonoBehaviour {
 	Vector3 endPoint;
 	int index;
 	Animator anim;
-	Vector3 lerp;
+	Vector3 offset;
 	
 	void Start () {
 		InvokeRepeating("timeFunction",time,time);
@@ -36,16 +36,16 @@ public class WanderAction : MonoBehaviour {
 	void Update () {
 		if(!isRun) return; 
 		var distance= Vector3.Distance(transform.position,endPoint);
-		var nn=Time.deltaTime*speed[index];
-		if(nn>=distance){
+		var step=Time.deltaTime*speed[index];
+		if(step>=distance){
 			Vector3 v=startPoint;
 			startPoint=endPoint;
 			endPoint=v;
 			return;
 		}
-		lerp=transform.position;
-		transform.position=Vector3.Lerp(transform.position,endPoint,nn/distance);
-		lerp=transform.position-lerp;
+		offset=transform.position;
+		transform.position=Vector3.Lerp(transform.position,endPoint,step/distance);
+		offset=transform.position-offset;
 	}
 	
 	void stop(){
