@@ -151,10 +151,10 @@ public class PlayerControl : MonoBehaviour {
 	/// </summary>
 	void keyA(GameObject o) {
 		
-		AnimatorStateInfo ain = anim.GetCurrentAnimatorStateInfo(0);
+		AnimatorStateInfo state = anim.GetCurrentAnimatorStateInfo(0);
 		// The attack depends on the animator state tag: shouzi probes ahead, pangzi fires a danyao
 		// clone, and any other tag does nothing.
-		if(ain.IsTag("shouzi")) {
+		if(state.IsTag("shouzi")) {
 			
 			Vector2 end = new Vector2(transform.position.x + (facingRight ? 0.3f : -0.3f),transform.position.y+0.2f);
 			// Probes 0.3 ahead at height +0.2 on layer 12. A hit object gets OnTriggerEnter2D as
@@ -171,23 +171,23 @@ public class PlayerControl : MonoBehaviour {
 			NGUITools.PlaySound(sounds[4]);
 			anim.SetTrigger("xiyanse");
 		
-		}else if(ain.IsTag("pangzi")){
+		}else if(state.IsTag("pangzi")){
 			
-			GameObject zd = Instantiate(danyao) as GameObject;
+			GameObject bullet = Instantiate(danyao) as GameObject;
 			
-			zd.transform.parent = gameObject.transform.parent;
+			bullet.transform.parent = gameObject.transform.parent;
 			if(facingRight) {
 				// Facing right mirrors danyao's local x about the player and flips its rotation
 				// and scale. Facing left uses danyao's position as is.
-				zd.transform.position = new Vector3(transform.position.x - danyao.transform.localPosition.x,danyao.transform.position.y,0);
-				zd.transform.eulerAngles = new Vector3(0,0,zd.transform.eulerAngles.z * -1);
-				zd.transform.localScale = Tools.Fan;
+				bullet.transform.position = new Vector3(transform.position.x - danyao.transform.localPosition.x,danyao.transform.position.y,0);
+				bullet.transform.eulerAngles = new Vector3(0,0,bullet.transform.eulerAngles.z * -1);
+				bullet.transform.localScale = Tools.Fan;
 				
 			}else {
-				zd.transform.position = danyao.transform.position;
+				bullet.transform.position = danyao.transform.position;
 			}
 			NGUITools.PlaySound(sounds[2]);
-			zd.SetActive(true);
+			bullet.SetActive(true);
 			
 			anim.SetInteger("zidan",0);
 			anim.SetTrigger("fashe");
