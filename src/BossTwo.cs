@@ -35,22 +35,22 @@ public class BossTwo : MonoBehaviour {
 	void zhaohuan(){
 		for(int i=0,j=copys.Length;i<j;i++){
 			if(child[i]==null ){
-				GameObject tar=copys[i];
-				GameObject o=(GameObject)GameObject.Instantiate(tar);
+				GameObject template=copys[i];
+				GameObject o=(GameObject)GameObject.Instantiate(template);
 				o.transform.parent=target.transform.parent;
 				// When mirrored, the copy is placed on the opposite side from its template's local
 				// offset, its rotation negated and sprite flipped.
 				var direction=Mathf.Sign(transform.localScale.x);
 				if(direction==1 ){
-					o.transform.position =tar.transform.position;
+					o.transform.position =template.transform.position;
 				}else{
-					o.transform.position=new Vector3(transform.position.x-tar.transform.localPosition.x,tar.transform.position.y,0);
+					o.transform.position=new Vector3(transform.position.x-template.transform.localPosition.x,template.transform.position.y,0);
 					o.transform.eulerAngles= new Vector3(0,0, o.transform.eulerAngles.z*-1);
 					o.transform.localScale=Tools.Fan;
 				}
 				// Overwrites the position set above, measuring from target instead of this object
 				// when mirrored.
-				o.transform.position= direction==1?tar.transform.position:new Vector3(target.transform.position.x-tar.transform.localPosition.x,tar.transform.position.y,0);
+				o.transform.position= direction==1?template.transform.position:new Vector3(target.transform.position.x-template.transform.localPosition.x,template.transform.position.y,0);
 				o.SetActive(true);
 				child[i]=o;
 			}

@@ -50,8 +50,8 @@ public class Monster : MonoBehaviour {
 		// more.
 		if(life==0){
 			collider2D.enabled=false;
-			Collider2D[] cs=GetComponentsInChildren<Collider2D>();
-			foreach(Collider2D c in cs){
+			Collider2D[] colliders=GetComponentsInChildren<Collider2D>();
+			foreach(Collider2D c in colliders){
 				c.enabled=false;
 			}
 			Invoke("play",destroyTime);

@@ -50,8 +50,8 @@ public class MonsterBoss : MonoBehaviour {
 		if(life == 0) {
 			// Colliders go off so no further hits arrive during the death delay.
 			collider2D.enabled = false;
-			Collider2D[] cs = GetComponentsInChildren<Collider2D>();
-			foreach(Collider2D c in cs) {
+			Collider2D[] colliders = GetComponentsInChildren<Collider2D>();
+			foreach(Collider2D c in colliders) {
 				c.enabled = false;
 			}
 			// Reset to -1 so the next boss to wake reseeds from its own initLife.
