@@ -3,7 +3,7 @@ using UnityEngine;
 public class Field : MonoBehaviour {
 	public float direction=1f;
 	public float force=5000;
-	bool isHorizotal;
+	bool isHorizontal;
 	void Start () {
 		
 	}
@@ -11,11 +11,11 @@ public class Field : MonoBehaviour {
 	void Awake(){
 		collider2D.isTrigger=true;
 		// Any rotation makes the field push sideways; unrotated it pushes upward.
-		isHorizotal=transform.localRotation.z==0?false:true;
+		isHorizontal=transform.localRotation.z==0?false:true;
 
 	}
 	void OnTriggerStay2D(Collider2D collision){
-		if(isHorizotal){
+		if(isHorizontal){
 			// Side direction comes from the sign of scale y, flipped by direction.
 			collision.rigidbody2D.AddForce(new Vector2( -Mathf.Sign(transform.localScale.y)*force*Time.deltaTime*direction,0));}else{
 			// Upward push stops above 3.5 speed, capping the lift.

@@ -45,10 +45,10 @@ public class Main : MonoBehaviour {
 	/// </summary>
 	void setControlTarget(GameObject o)
 	{
-		foreach(GameObject o1 in uiControl)
+		foreach(GameObject control in uiControl)
 		{
 			
-			UIButtonMessage[] uiButtonMessage= o1.GetComponents<UIButtonMessage>();
+			UIButtonMessage[] uiButtonMessage= control.GetComponents<UIButtonMessage>();
 			foreach(UIButtonMessage ub in uiButtonMessage)
 			{
 				ub.target=o;

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 public class OnEnableSound : MonoBehaviour {
 	public AudioClip sound;
 	public bool loop;
-	AudioSource ado;
+	AudioSource source;
 	
 	/// <summary>
 	/// Live looping sources. stopAll and playAll mute by volume, so playback keeps its position.
@@ -30,13 +30,13 @@ public class OnEnableSound : MonoBehaviour {
 	}
 	void OnEnable () {
 		if(loop) {
-			if(ado == null) {
-				ado = UICamera.mainCamera.gameObject.AddComponent<AudioSource>();
-				ado.clip = sound;
-				ado.loop = loop;
+			if(source == null) {
+				source = UICamera.mainCamera.gameObject.AddComponent<AudioSource>();
+				source.clip = sound;
+				source.loop = loop;
 			}
-			all.Add(ado);
-			ado.Play();
+			all.Add(source);
+			source.Play();
 		}else {
 			NGUITools.PlaySound(sound);
 			
@@ -44,13 +44,13 @@ public class OnEnableSound : MonoBehaviour {
 	}
 	void OnDisable() {
 		if(loop ) {
-			all.Remove(ado);
-			if(ado != null) {
-				ado.Stop();
-				// Destroy waits for the frame's end, so ado is cleared here and the next enable
+			all.Remove(source);
+			if(source != null) {
+				source.Stop();
+				// Destroy waits for the frame's end, so source is cleared here and the next enable
 				// builds a fresh source.
-				Destroy(ado);
-				ado = null;
+				Destroy(source);
+				source = null;
 			}
 		}
 	}

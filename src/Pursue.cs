@@ -32,10 +32,10 @@ public class Pursue : MonoBehaviour {
 		transform.position= Vector3.SmoothDamp(transform.position,PlayerControl.current.transform.position+new Vector3(0,0.2f,0),ref velocity,speed);
 	}
 	float Angle(Vector2 pos1,Vector2 pos2){ 
-		Vector2 v2 = pos2- pos1;
-		Vector2 v3 = new Vector2(1,0); //向右方向 也可以改成水平方向pos2或pos1为基准
-		float cross = Vector3.Cross(v2, v3).z;
-		float angle = Vector2.Angle(v2,v3); //夹角
+		Vector2 direction = pos2- pos1;
+		Vector2 right = new Vector2(1,0); //向右方向 也可以改成水平方向pos2或pos1为基准
+		float cross = Vector3.Cross(direction, right).z;
+		float angle = Vector2.Angle(direction,right); //夹角
 		// Vector2.Angle is at most 180; the cross product sign tells which side, turning for
 		// example 90 into 270.
 		if (cross > 0) angle = 360 - angle;

@@ -31,9 +31,9 @@ public class Tools : MonoBehaviour {
 	/// "1:15:50".
 	/// </summary>
 	public static string getTimeString(float t) {
-		float leave = t % 60;
-		float mLeave = Mathf.Floor(leave);
-		return (Mathf.Floor(t / 60f) + ":" + (mLeave < 10 ? ("0" +mLeave +"" ): mLeave+"") + ":" +  Mathf.Floor((leave - mLeave) * 100));
+		float seconds = t % 60;
+		float wholeSeconds = Mathf.Floor(seconds);
+		return (Mathf.Floor(t / 60f) + ":" + (wholeSeconds < 10 ? ("0" +wholeSeconds +"" ): wholeSeconds+"") + ":" +  Mathf.Floor((seconds - wholeSeconds) * 100));
 	}
 	public static void setActive(GameObject[] o,bool v) {
 		foreach(GameObject g in o) {
