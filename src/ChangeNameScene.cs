@@ -12,11 +12,11 @@ public class ChangeNameScene : MonoBehaviour {
 	
 	}
 
-	void loadScene(GameObject i)
+	void loadScene(GameObject o)
 	{
 
 		// The name must be a build scene index; a non-numeric name makes int.Parse throw.
-		Application.LoadLevel(int.Parse(i.name));
+		Application.LoadLevel(int.Parse(o.name));
 
 	}
 }
